@@ -1,6 +1,8 @@
 namespace LorraVex
 {
   using System;
+  using Renci.SshNet.Security.Cryptography.Ciphers;
+  using Renci.SshNet.Security.Cryptography.Ciphers.Modes;
 
   public class DorvovikAES
   {
@@ -17,7 +19,7 @@ namespace LorraVex
       if (IV == null || IV.Length == 0)
         throw new ArgumentNullException("IV");
 
-      AesCipher aesCipher = new AesCipher(Key, new CbcCipherMode(IV), null);
+      AesCipher aesCipher = new AesCipher(Key, new CbcCipherMode((byte[])IV.Clone()), null);
       return aesCipher.Encrypt(plainText);
     }
 
@@ -34,7 +36,7 @@ namespace LorraVex
       if (IV == null || IV.Length == 0)
         throw new ArgumentNullException("IV");
 
-      AesCipher aesCipher = new AesCipher(Key, new CbcCipherMode(IV), null);
+      AesCipher aesCipher = new AesCipher(Key, new CbcCipherMode((byte[])IV.Clone()), null);
       return aesCipher.Decrypt(cipherText);
     }
   }

@@ -1,0 +1,11 @@
+namespace DalteTo
+{
+    /// <summary>
+    /// How CVWebConf is called: from the web server, or from a service.
+    /// </summary>
+    public enum CALLMODE
+    {
+        WEBMODE,
+        SERVICEMODE
+    }
+}
