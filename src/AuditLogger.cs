@@ -18,6 +18,7 @@ namespace DalteTo
         private const string DEFAULTSTRING = "###";
         private readonly ManagedLogging.ManagedLogger _logger;
         private static AuditLogger _staticObj;
+        private static readonly object _staticObjLock = new object();
         private string _moduleName;
         private ulong _oJobId;
         #endregion
@@ -128,7 +129,7 @@ namespace DalteTo
 
         public AuditLogger()
         {
-            getLogger();
+            _logger = getLogger()._logger;
         }
 
         /// <summary>
@@ -151,37 +152,40 @@ namespace DalteTo
             string logFileName;
             CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
             
-            // The first culture seen by any call is kept, and only that culture decides whether a
-            // suffix is added. The suffix itself comes from the current thread. E.g. a first call
-            // under de-DE gives "WebAuditServer_de-DE". If the first call ran under en-US, later
-            // calls always give "WebAuditServer".
-            if (_oCulture == null)
+            lock (_staticObjLock)
             {
-                _oCulture = currentCulture;
-            }
+                // The first culture seen by any call is kept, and only that culture decides whether a
+                // suffix is added. The suffix itself comes from the current thread. E.g. a first call
+                // under de-DE gives "WebAuditServer_de-DE". If the first call ran under en-US, later
+                // calls always give "WebAuditServer".
+                if (_oCulture == null)
+                {
+                    _oCulture = currentCulture;
+                }
 
-            if (_oCulture.Name != "en-US")
-            {
-                logFileName = "WebAuditServer_" + currentCulture.Name;
-            }
-            else
-            {
-                logFileName = "WebAuditServer";
-            }
+                if (_oCulture.Name != "en-US")
+                {
+                    logFileName = "WebAuditServer_" + currentCulture.Name;
+                }
+                else
+                {
+                    logFileName = "WebAuditServer";
+                }
 
-            if (_staticObj == null)
-            {
-                _staticObj = new AuditLogger(CVWebConf.getFocus(), logFileName);
-            }
+                if (_staticObj == null)
+                {
+                    _staticObj = new AuditLogger(CVWebConf.getFocus(), logFileName);
+                }
 
-            // When the current culture yields a different file name (compared case-insensitively),
-            // the shared instance is replaced, not modified.
-            if (_staticObj._logger.GetLogFileName().Equals(logFileName, StringComparison.CurrentCultureIgnoreCase) == false)
-            {
-                _staticObj = new AuditLogger(CVWebConf.getFocus(), logFileName);
-            }
+                // When the current culture yields a different file name (compared case-insensitively),
+                // the shared instance is replaced, not modified.
+                if (_staticObj._logger.GetLogFileName().Equals(logFileName, StringComparison.CurrentCultureIgnoreCase) == false)
+                {
+                    _staticObj = new AuditLogger(CVWebConf.getFocus(), logFileName);
+                }
 
-            return _staticObj;
+                return _staticObj;
+            }
         }
         public void ResetLogParameters()
         {

@@ -352,16 +352,15 @@ namespace DalteTo
         }
 
         /// <summary>
-        /// Defaults to 8401 when the value is absent. If the value is present but not a number,
-        /// TryParse overwrites the default and the result is 0.
+        /// Defaults to 8401 when the value is absent or not a number.
         /// </summary>
         public static int getEvMgrSPortNumber()
         {
             // Default value
             int emsPort = 8401;
             string sPort = readRegistry(getFocus(), @"Session", "nEMSPORT");
-            if (!string.IsNullOrEmpty(sPort))
-                int.TryParse(sPort, out emsPort);
+            if (!string.IsNullOrEmpty(sPort) && !int.TryParse(sPort, out emsPort))
+                emsPort = 8401;
             return emsPort;
         }
 
@@ -506,9 +505,7 @@ namespace DalteTo
                 {
                     if (!string.IsNullOrWhiteSpace(passpwordString))
                     {
-                        // Always passes true and ignores the onErrorReturnInput argument, so a
-                        // token that fails to convert is kept in its Base64 form.
-                        string decryptedPassword = CVWebConf.decodeBase64AndCVEncrypt(passpwordString, true);
+                        string decryptedPassword = CVWebConf.decodeBase64AndCVEncrypt(passpwordString, onErrorReturnInput);
                         sb.Append(decryptedPassword).Append('.');
                     }
                 }
@@ -960,8 +957,8 @@ namespace DalteTo
         }
 
         /// <summary>
-        /// Defaults to 1000. A value of 0 or less is cached as is, but the cache check treats it as
-        /// a miss, so such a value is reread on every call.
+        /// Defaults to 1000, also for a value that is not a number. A value of 0 or less is cached
+        /// as is, but the cache check treats it as a miss, so such a value is reread on every call.
         /// </summary>
         public static int GetMaxLogFileForEdgeMonitor()
         {
@@ -976,6 +973,7 @@ namespace DalteTo
                 {
                     if (!Int32.TryParse(sMaxLogFileCountInReg, out sMaxLogFileCount))
                     {
+                        sMaxLogFileCount = 1000;
                         LogUtil.getLogger().DebugLvl(sMethodName, 1, " ERROR: Failed to parse the maxLogFilesForEdge value found in Registry [{0}]", sMaxLogFileCountInReg);
                     }
 

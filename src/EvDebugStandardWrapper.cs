@@ -15,6 +15,7 @@ namespace DalteTo
         private const String DEFAULTSTRING = "###";
         private readonly ManagedLogger _logger = null;
         private static EvDebugStandardWrapper _staticLoggerObject = null;
+        private static readonly object _staticLoggerLock = new object();
         private string _moduleName;
         private UInt64 _oJobId;
 
@@ -147,7 +148,7 @@ namespace DalteTo
         /// <summary>
         /// Keeps one shared instance. Asking for a different file name (compared ignoring case)
         /// replaces that instance for every caller, so alternating names rebuild it each time. The
-        /// check and the replacement are not synchronized.
+        /// check and the replacement run under a lock.
         /// </summary>
         public static EvDebugStandardWrapper getLogger(string logfileName)
         {
@@ -158,15 +159,18 @@ namespace DalteTo
                 // A null or empty name maps to "DM2Web".
                 sLogFileName = "DM2Web";
             }
-            if (_staticLoggerObject == null)
+            lock (_staticLoggerLock)
             {
-                _staticLoggerObject = new EvDebugStandardWrapper(AppConf.getFocus(), sLogFileName);
+                if (_staticLoggerObject == null)
+                {
+                    _staticLoggerObject = new EvDebugStandardWrapper(AppConf.getFocus(), sLogFileName);
+                }
+                if (!_staticLoggerObject._logger.GetLogFileName().Equals(sLogFileName, StringComparison.CurrentCultureIgnoreCase))
+                {
+                    _staticLoggerObject = new EvDebugStandardWrapper(AppConf.getFocus(), sLogFileName);
+                }
+                return _staticLoggerObject;
             }
-            if (!_staticLoggerObject._logger.GetLogFileName().Equals(sLogFileName, StringComparison.CurrentCultureIgnoreCase))
-            {
-                _staticLoggerObject = new EvDebugStandardWrapper(AppConf.getFocus(), sLogFileName);
-            }
-            return _staticLoggerObject;
         }
 
         public void ResetLogParameters()
@@ -241,22 +245,20 @@ namespace DalteTo
         #endregion
 
         /// <summary>
-        /// moduleName and jobId are ignored here. The log entry always uses the oJobId property,
-        /// and the same applies to jobId in the LogFunction below.
+        /// moduleName is ignored here.
         /// </summary>
         public void LogModuleFunction(Int32 level, String moduleName, String functionName, UInt64 jobId, String formatString, params Object[] argList)
         {
-            _logger.LogModuleFunction(level, GetLoggedinUser(), functionName, oJobId, formatString, argList);
+            _logger.LogModuleFunction(level, GetLoggedinUser(), functionName, jobId, formatString, argList);
         }
 
         public void LogFunction(Int32 level, String functionName, UInt64 jobId, String formatString, params Object[] argList)
         {
-            _logger.LogModuleFunction(level, GetLoggedinUser(), functionName, oJobId, formatString, argList);
+            _logger.LogModuleFunction(level, GetLoggedinUser(), functionName, jobId, formatString, argList);
         }
 
         public void LogFunction(String functionName, UInt64 jobId, String formatString, params Object[] argList)
         {
-            // Unlike the level overload above, this passes the given jobId through.
             _logger.LogModuleFunction(1, GetLoggedinUser(), functionName, jobId, formatString, argList);
         }
 

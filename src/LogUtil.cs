@@ -1,5 +1,6 @@
 using CvDotNetCoreStub;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
@@ -14,7 +15,7 @@ namespace DalteTo
     {
         #region Private Member Variables
 
-        private static Dictionary<string, EvDebugStandardWrapper> loggers = new Dictionary<string, EvDebugStandardWrapper>();
+        private static ConcurrentDictionary<string, EvDebugStandardWrapper> loggers = new ConcurrentDictionary<string, EvDebugStandardWrapper>();
         private static readonly ReaderWriterLockSlim lockObj = new ReaderWriterLockSlim();
         private static string defaultApplicationName = string.Empty;
         private static Timer timer = null;
@@ -79,7 +80,7 @@ namespace DalteTo
                         }
 
                         // add the logger to the logger collection
-                        loggers.Add(appName, oDebugger);
+                        loggers.TryAdd(appName, oDebugger);
 
                         // if is isDefaultAppName then register the appName as the default appName
                         if (isDefaultAppName)

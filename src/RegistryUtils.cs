@@ -104,6 +104,13 @@ namespace DalteTo
             {
                 logger.logException("RegistryUtils::readInstallerRegistryValue()", ex);
             }
+            finally
+            {
+                if (_cvRegistryKey != null)
+                {
+                    _cvRegistryKey.Dispose();
+                }
+            }
             return _val;
         }
 

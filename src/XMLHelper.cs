@@ -29,15 +29,13 @@ namespace DalteTo
             try
             {
                 // Removes the utf-16 declaration so the string's declared encoding does not
-                // conflict with how the string is later parsed. The search ignores case but
-                // Replace is case-sensitive, so a header like "UTF-16" is logged yet left in
-                // place.
+                // conflict with how the string is later parsed, in any case ("UTF-16" too).
                 if (string.IsNullOrEmpty(xmlData) == false && xmlData.IndexOf("encoding=\"utf-16\"", StringComparison.OrdinalIgnoreCase) > -1)
                 {
                     debug.DebugLvl(function, 5, "found utf-16 header in requested input. Replacing it...");
                     // Only the encoding attribute is removed; the rest of the XML declaration
                     // stays.
-                    xmlData = xmlData.Replace("encoding=\"utf-16\"", string.Empty);
+                    xmlData = xmlData.Replace("encoding=\"utf-16\"", string.Empty, StringComparison.OrdinalIgnoreCase);
                 }
             }
             catch (Exception ex)

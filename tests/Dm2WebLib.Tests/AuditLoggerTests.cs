@@ -30,7 +30,9 @@ namespace DalteTo.Tests
             ThreadSpecific.UserNameAsync.Value = "bob";
             AuditLogger.getLogger().AuditLogMsg("", "Search", "ran a search");
             ThreadSpecific.UserNameAsync.Value = null;
+            new AuditLogger().AuditLogMsg("carol", "Export", "ran an export");
             Assert.Contains(ReadAuditLog(), line => line.EndsWith("\tusername=[bob]\toperation=[Search]\tran a search"));
+            Assert.Contains(ReadAuditLog(), line => line.EndsWith("\tusername=[carol]\toperation=[Export]\tran an export"));
         }
 
         [Fact]

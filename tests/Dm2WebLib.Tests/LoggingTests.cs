@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace DalteTo.Tests
@@ -23,6 +24,24 @@ namespace DalteTo.Tests
             Assert.Equal(2, lines.Length);
             Assert.EndsWith("\t77\talice\tSaveItem\tsaved report", lines[0]);
             Assert.EndsWith("\t77\t###\t###\tno user 1", lines[1]);
+        }
+
+        [Fact]
+        public async Task LoggersAreFoundWhileOthersAreAdded()
+        {
+            EvDebugStandardWrapper known = LogUtil.getLogger("KnownApp");
+            Task adding = Task.Run(() =>
+            {
+                for (int i = 0; i < 20000; i++)
+                {
+                    LogUtil.Initialize("AddedApp" + i, TestEnvironment.Instance, false);
+                }
+            });
+            while (!adding.IsCompleted)
+            {
+                Assert.Same(known, LogUtil.getLogger("KnownApp"));
+            }
+            await adding;
         }
 
         [Fact]

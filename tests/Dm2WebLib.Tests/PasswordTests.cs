@@ -50,7 +50,7 @@ namespace DalteTo.Tests
             Assert.Equal("not hex", CVWebConf.decodeCVPwdAndEncodeBase64("not hex", true));
             Assert.Equal(string.Empty, CVWebConf.decodeBase64AndCVEncrypt("IA=="));
             Assert.Equal("IA==", CVWebConf.decodeBase64AndCVEncrypt("IA==", true));
-            Assert.Equal("not base64!.", CVWebConf.decodeBase64AndCVEncryptChunks("not base64!"));
+            Assert.Equal(".", CVWebConf.decodeBase64AndCVEncryptChunks("not base64!"));
         }
     }
 }
