@@ -205,8 +205,7 @@ namespace DalteTo
     }
 
     /// <summary>
-    /// The arrays repeat the numeric ids as literals rather than reading APPTYPECONSTANTS, except
-    /// for CV_APPTYPE_CLOUD_APPS. A changed id must therefore be updated in both places.
+    /// Each mapping names an APPTYPECONSTANTS field and takes its id from that field.
     /// </summary>
     public class AppTypes
     {
@@ -217,47 +216,47 @@ namespace DalteTo
         /// cloud apps. A type added to one of those lists must be added here too.
         /// </summary>
         public static AppTypeMapping[] EMAILAPPTYPEMAPPING = new AppTypeMapping[] {  
-            new AppTypeMapping("UNUSED_CV_APPTYPE_8", 8),  
-            new AppTypeMapping("LEGACY_CV_APPTYPE_14", 14), 
-            new AppTypeMapping("UNUSED_CV_APPTYPE_35", 35), 
-            new AppTypeMapping("UNUSED_CV_APPTYPE_45", 45),
-            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX", 54),
-            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX_ARCHIVER", 56),
-            new AppTypeMapping("UNUSED_CV_APPTYPE_57", 57),
-            new AppTypeMapping("CV_APPTYPE_MS_EXCHANGE_ARCHIVER", 67),
-            new AppTypeMapping("UNUSED_CV_APPTYPE_68", 68),
-            new AppTypeMapping("CV_APPTYPE_NOTES_DOC_DATA_MIGRATOR",  90),
-            new AppTypeMapping("CV_EXCHANGE_PF_ARCHIVER", 82),
-            new AppTypeMapping("CV_APPTYPE_LOTUSNOTES_DOC", 52),
-            new AppTypeMapping("CV_APPTYPE_EXCHANGE_ONEPASS", 137),
-            new AppTypeMapping("CV_APPTYPE_NOTES_ONEPASS", 138),
-            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_DATABASE", 53),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_8", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_8),  
+            new AppTypeMapping("LEGACY_CV_APPTYPE_14", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_14), 
+            new AppTypeMapping("UNUSED_CV_APPTYPE_35", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_35), 
+            new AppTypeMapping("UNUSED_CV_APPTYPE_45", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_45),
+            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX", APPTYPECONSTANTS.CV_APPTYPE_MSEXCHANGE_MAILBOX),
+            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX_ARCHIVER", APPTYPECONSTANTS.CV_APPTYPE_MSEXCHANGE_MAILBOX_ARCHIVER),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_57", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_57),
+            new AppTypeMapping("CV_APPTYPE_MS_EXCHANGE_ARCHIVER", APPTYPECONSTANTS.CV_APPTYPE_MS_EXCHANGE_ARCHIVER),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_68", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_68),
+            new AppTypeMapping("CV_APPTYPE_NOTES_DOC_DATA_MIGRATOR", APPTYPECONSTANTS.CV_APPTYPE_NOTES_DOC_DATA_MIGRATOR),
+            new AppTypeMapping("CV_EXCHANGE_PF_ARCHIVER", APPTYPECONSTANTS.CV_EXCHANGE_PF_ARCHIVER),
+            new AppTypeMapping("CV_APPTYPE_LOTUSNOTES_DOC", APPTYPECONSTANTS.CV_APPTYPE_LOTUSNOTES_DOC),
+            new AppTypeMapping("CV_APPTYPE_EXCHANGE_ONEPASS", APPTYPECONSTANTS.CV_APPTYPE_EXCHANGE_ONEPASS),
+            new AppTypeMapping("CV_APPTYPE_NOTES_ONEPASS", APPTYPECONSTANTS.CV_APPTYPE_NOTES_ONEPASS),
+            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_DATABASE", APPTYPECONSTANTS.CV_APPTYPE_MSEXCHANGE_DATABASE),
             new AppTypeMapping("CV_APPTYPE_CLOUD_APPS", APPTYPECONSTANTS.CV_APPTYPE_CLOUD_APPS),
             
         };
 
         public static AppTypeMapping[] EMAILCOMPLIANCEARCHIVERAPPTYPEMAPPING = new AppTypeMapping[] {
-            new AppTypeMapping("CV_APPTYPE_MS_EXCHANGE_ARCHIVER", 67),
-            new AppTypeMapping("UNUSED_CV_APPTYPE_68", 68)            
+            new AppTypeMapping("CV_APPTYPE_MS_EXCHANGE_ARCHIVER", APPTYPECONSTANTS.CV_APPTYPE_MS_EXCHANGE_ARCHIVER),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_68", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_68)            
         };
 
         public static AppTypeMapping[] EXCHANGEMAILARCHIVEDAPPTYPES = new AppTypeMapping[] {  
-            new AppTypeMapping("UNUSED_CV_APPTYPE_45", 45),
-            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX_ARCHIVER", 56),
-            new AppTypeMapping("UNUSED_CV_APPTYPE_57", 57),
-            new AppTypeMapping("CV_EXCHANGE_PF_ARCHIVER", 82)
+            new AppTypeMapping("UNUSED_CV_APPTYPE_45", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_45),
+            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX_ARCHIVER", APPTYPECONSTANTS.CV_APPTYPE_MSEXCHANGE_MAILBOX_ARCHIVER),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_57", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_57),
+            new AppTypeMapping("CV_EXCHANGE_PF_ARCHIVER", APPTYPECONSTANTS.CV_EXCHANGE_PF_ARCHIVER)
         };
 
         public static AppTypeMapping[] EXCHANGEBACKEDUPAPPTYPES = new AppTypeMapping[] {  
-           new AppTypeMapping("UNUSED_CV_APPTYPE_8", 8),  
-            new AppTypeMapping("LEGACY_CV_APPTYPE_14", 14), 
-            new AppTypeMapping("UNUSED_CV_APPTYPE_35", 35),
-            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX", 54)
+           new AppTypeMapping("UNUSED_CV_APPTYPE_8", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_8),  
+            new AppTypeMapping("LEGACY_CV_APPTYPE_14", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_14), 
+            new AppTypeMapping("UNUSED_CV_APPTYPE_35", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_35),
+            new AppTypeMapping("CV_APPTYPE_MSEXCHANGE_MAILBOX", APPTYPECONSTANTS.CV_APPTYPE_MSEXCHANGE_MAILBOX)
         };
 
         public static AppTypeMapping[] LNARCHIVEDMAILAPPTYPES = new AppTypeMapping[] {  
-            new AppTypeMapping("CV_APPTYPE_NOTES_DOC_DATA_MIGRATOR",  90),
-            new AppTypeMapping("CV_APPTYPE_LOTUSNOTES_DOC", 52)
+            new AppTypeMapping("CV_APPTYPE_NOTES_DOC_DATA_MIGRATOR", APPTYPECONSTANTS.CV_APPTYPE_NOTES_DOC_DATA_MIGRATOR),
+            new AppTypeMapping("CV_APPTYPE_LOTUSNOTES_DOC", APPTYPECONSTANTS.CV_APPTYPE_LOTUSNOTES_DOC)
         };
 
         /// <summary>
@@ -266,33 +265,33 @@ namespace DalteTo
         /// be added here too.
         /// </summary>
         public static AppTypeMapping[] FILEAPPTYPEMAPPING = new AppTypeMapping[] {  
-            new AppTypeMapping("UNUSED_CV_APPTYPE_1", 1),  
-            new AppTypeMapping("UNUSED_CV_APPTYPE_11", 11), 
-            new AppTypeMapping("CV_APPTYPE_NETWARE_FS", 12), 
-            new AppTypeMapping("CV_APPTYPE_HPUX32_FS", 17), 
-            new AppTypeMapping("UNUSED_CV_APPTYPE_18", 18),
-            new AppTypeMapping("CV_APPTYPE_SOLARIS32_FS", 19),
-            new AppTypeMapping("UNUSED_CV_APPTYPE_20", 20),
-            new AppTypeMapping("CV_APPTYPE_AIX_FS", 21), 
-            new AppTypeMapping("CV_APPTYPE_LINUX_FS", 29),
-            new AppTypeMapping("CV_APPTYPE_WINDOWS_FILESYSTEM", 33),
-            new AppTypeMapping("LEGACY_CV_APPTYPE_XP64_BIT", 34),
-            new AppTypeMapping("CV_APPTYPE_UNIX_TRU64_FS_64", 36), 
-            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_32BIT", 42),
-            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_64BIT", 43),
-            new AppTypeMapping("CV_APPTYPE_MS_FILE_ARCHIVER", 58),            
-            new AppTypeMapping("CV_APPTYPE_APPLEMAC_FS", 63),
-            new AppTypeMapping("CV_APPTYPE_SGI_FS", 64),            
-            new AppTypeMapping("LEGACY_CV_APPTYPE_FILE_SHARE_ARCHIVER", 73), 
-            new AppTypeMapping("CV_APPTYPE_FREE_BSD", 74), 
-            new AppTypeMapping("CV_APPTYPE_LINUX_OES_FS", 86),
-            new AppTypeMapping("CV_APPTYPE_DPM_AGENT", 91),
-            new AppTypeMapping("CV_APPTYPE_MS_SHAREPOINTV2_DOC", 78),
-            new AppTypeMapping("CV_APPTYPE_SPP_DATA_MIGRATOR",  89),
-            new AppTypeMapping("UNUSED_CV_APPTYPE_46", 46),
-            new AppTypeMapping("CV_APPTYPE_UNIX_FS_DATA_MIGRATOR", 66),
-            new AppTypeMapping("CV_APPTYPE_NAS_FS", 13),
-            new AppTypeMapping("CV_APPTYPE_VIRTUAL_SERVER", 106),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_1", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_1),  
+            new AppTypeMapping("UNUSED_CV_APPTYPE_11", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_11), 
+            new AppTypeMapping("CV_APPTYPE_NETWARE_FS", APPTYPECONSTANTS.CV_APPTYPE_NETWARE_FS), 
+            new AppTypeMapping("CV_APPTYPE_HPUX32_FS", APPTYPECONSTANTS.CV_APPTYPE_HPUX32_FS), 
+            new AppTypeMapping("UNUSED_CV_APPTYPE_18", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_18),
+            new AppTypeMapping("CV_APPTYPE_SOLARIS32_FS", APPTYPECONSTANTS.CV_APPTYPE_SOLARIS32_FS),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_20", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_20),
+            new AppTypeMapping("CV_APPTYPE_AIX_FS", APPTYPECONSTANTS.CV_APPTYPE_AIX_FS), 
+            new AppTypeMapping("CV_APPTYPE_LINUX_FS", APPTYPECONSTANTS.CV_APPTYPE_LINUX_FS),
+            new AppTypeMapping("CV_APPTYPE_WINDOWS_FILESYSTEM", APPTYPECONSTANTS.CV_APPTYPE_WINDOWS_FILESYSTEM),
+            new AppTypeMapping("LEGACY_CV_APPTYPE_XP64_BIT", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_XP64_BIT),
+            new AppTypeMapping("CV_APPTYPE_UNIX_TRU64_FS_64", APPTYPECONSTANTS.CV_APPTYPE_UNIX_TRU64_FS_64), 
+            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_32BIT", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_WIN2003_32BIT),
+            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_64BIT", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_WIN2003_64BIT),
+            new AppTypeMapping("CV_APPTYPE_MS_FILE_ARCHIVER", APPTYPECONSTANTS.CV_APPTYPE_MS_FILE_ARCHIVER),            
+            new AppTypeMapping("CV_APPTYPE_APPLEMAC_FS", APPTYPECONSTANTS.CV_APPTYPE_APPLEMAC_FS),
+            new AppTypeMapping("CV_APPTYPE_SGI_FS", APPTYPECONSTANTS.CV_APPTYPE_SGI_FS),            
+            new AppTypeMapping("LEGACY_CV_APPTYPE_FILE_SHARE_ARCHIVER", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_FILE_SHARE_ARCHIVER), 
+            new AppTypeMapping("CV_APPTYPE_FREE_BSD", APPTYPECONSTANTS.CV_APPTYPE_FREE_BSD), 
+            new AppTypeMapping("CV_APPTYPE_LINUX_OES_FS", APPTYPECONSTANTS.CV_APPTYPE_LINUX_OES_FS),
+            new AppTypeMapping("CV_APPTYPE_DPM_AGENT", APPTYPECONSTANTS.CV_APPTYPE_DPM_AGENT),
+            new AppTypeMapping("CV_APPTYPE_MS_SHAREPOINTV2_DOC", APPTYPECONSTANTS.CV_APPTYPE_MS_SHAREPOINTV2_DOC),
+            new AppTypeMapping("CV_APPTYPE_SPP_DATA_MIGRATOR", APPTYPECONSTANTS.CV_APPTYPE_SPP_DATA_MIGRATOR),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_46", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_46),
+            new AppTypeMapping("CV_APPTYPE_UNIX_FS_DATA_MIGRATOR", APPTYPECONSTANTS.CV_APPTYPE_UNIX_FS_DATA_MIGRATOR),
+            new AppTypeMapping("CV_APPTYPE_NAS_FS", APPTYPECONSTANTS.CV_APPTYPE_NAS_FS),
+            new AppTypeMapping("CV_APPTYPE_VIRTUAL_SERVER", APPTYPECONSTANTS.CV_APPTYPE_VIRTUAL_SERVER),
             new AppTypeMapping("CV_APPTYPE_CLOUD_APPS", APPTYPECONSTANTS.CV_APPTYPE_CLOUD_APPS),
         };
 
@@ -300,62 +299,62 @@ namespace DalteTo
         /// 13 is also in BACKEDUPFILESAPPTYPES, so NAS files fall in both groups.
         /// </summary>
         public static AppTypeMapping[] NASFILEAPPTYPES = new AppTypeMapping[]{
-            new AppTypeMapping("CV_APPTYPE_NAS_FS", 13),
+            new AppTypeMapping("CV_APPTYPE_NAS_FS", APPTYPECONSTANTS.CV_APPTYPE_NAS_FS),
         };
 
         public static AppTypeMapping[] ARCHIVEDFILESAPPTYPES = new AppTypeMapping[] {  
-            new AppTypeMapping("CV_APPTYPE_MS_FILE_ARCHIVER", 58), 
-            new AppTypeMapping("LEGACY_CV_APPTYPE_FILE_SHARE_ARCHIVER", 73),
-            new AppTypeMapping("CV_APPTYPE_UNIX_FS_DATA_MIGRATOR", 66)
+            new AppTypeMapping("CV_APPTYPE_MS_FILE_ARCHIVER", APPTYPECONSTANTS.CV_APPTYPE_MS_FILE_ARCHIVER), 
+            new AppTypeMapping("LEGACY_CV_APPTYPE_FILE_SHARE_ARCHIVER", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_FILE_SHARE_ARCHIVER),
+            new AppTypeMapping("CV_APPTYPE_UNIX_FS_DATA_MIGRATOR", APPTYPECONSTANTS.CV_APPTYPE_UNIX_FS_DATA_MIGRATOR)
         };
 
         public static AppTypeMapping[] BACKEDUPFILESAPPTYPES = new AppTypeMapping[] {  
-            new AppTypeMapping("UNUSED_CV_APPTYPE_1", 1),  
-            new AppTypeMapping("UNUSED_CV_APPTYPE_11", 11), 
-            new AppTypeMapping("CV_APPTYPE_NETWARE_FS", 12), 
-            new AppTypeMapping("CV_APPTYPE_HPUX32_FS", 17), 
-            new AppTypeMapping("UNUSED_CV_APPTYPE_18", 18),
-            new AppTypeMapping("CV_APPTYPE_SOLARIS32_FS", 19),
-            new AppTypeMapping("UNUSED_CV_APPTYPE_20", 20),
-            new AppTypeMapping("CV_APPTYPE_AIX_FS", 21), 
-            new AppTypeMapping("CV_APPTYPE_LINUX_FS", 29),
-            new AppTypeMapping("CV_APPTYPE_WINDOWS_FILESYSTEM", 33),
-            new AppTypeMapping("LEGACY_CV_APPTYPE_XP64_BIT", 34),
-            new AppTypeMapping("CV_APPTYPE_UNIX_TRU64_FS_64", 36), 
-            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_32BIT", 42),
-            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_64BIT", 43),            
-            new AppTypeMapping("CV_APPTYPE_APPLEMAC_FS", 63),
-            new AppTypeMapping("CV_APPTYPE_SGI_FS", 64),             
-            new AppTypeMapping("CV_APPTYPE_FREE_BSD", 74), 
-            new AppTypeMapping("CV_APPTYPE_LINUX_OES_FS", 86),
-            new AppTypeMapping("CV_APPTYPE_DPM_AGENT", 91),
-            new AppTypeMapping("CV_APPTYPE_NAS_FS", 13),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_1", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_1),  
+            new AppTypeMapping("UNUSED_CV_APPTYPE_11", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_11), 
+            new AppTypeMapping("CV_APPTYPE_NETWARE_FS", APPTYPECONSTANTS.CV_APPTYPE_NETWARE_FS), 
+            new AppTypeMapping("CV_APPTYPE_HPUX32_FS", APPTYPECONSTANTS.CV_APPTYPE_HPUX32_FS), 
+            new AppTypeMapping("UNUSED_CV_APPTYPE_18", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_18),
+            new AppTypeMapping("CV_APPTYPE_SOLARIS32_FS", APPTYPECONSTANTS.CV_APPTYPE_SOLARIS32_FS),
+            new AppTypeMapping("UNUSED_CV_APPTYPE_20", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_20),
+            new AppTypeMapping("CV_APPTYPE_AIX_FS", APPTYPECONSTANTS.CV_APPTYPE_AIX_FS), 
+            new AppTypeMapping("CV_APPTYPE_LINUX_FS", APPTYPECONSTANTS.CV_APPTYPE_LINUX_FS),
+            new AppTypeMapping("CV_APPTYPE_WINDOWS_FILESYSTEM", APPTYPECONSTANTS.CV_APPTYPE_WINDOWS_FILESYSTEM),
+            new AppTypeMapping("LEGACY_CV_APPTYPE_XP64_BIT", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_XP64_BIT),
+            new AppTypeMapping("CV_APPTYPE_UNIX_TRU64_FS_64", APPTYPECONSTANTS.CV_APPTYPE_UNIX_TRU64_FS_64), 
+            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_32BIT", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_WIN2003_32BIT),
+            new AppTypeMapping("LEGACY_CV_APPTYPE_WIN2003_64BIT", APPTYPECONSTANTS.LEGACY_CV_APPTYPE_WIN2003_64BIT),            
+            new AppTypeMapping("CV_APPTYPE_APPLEMAC_FS", APPTYPECONSTANTS.CV_APPTYPE_APPLEMAC_FS),
+            new AppTypeMapping("CV_APPTYPE_SGI_FS", APPTYPECONSTANTS.CV_APPTYPE_SGI_FS),             
+            new AppTypeMapping("CV_APPTYPE_FREE_BSD", APPTYPECONSTANTS.CV_APPTYPE_FREE_BSD), 
+            new AppTypeMapping("CV_APPTYPE_LINUX_OES_FS", APPTYPECONSTANTS.CV_APPTYPE_LINUX_OES_FS),
+            new AppTypeMapping("CV_APPTYPE_DPM_AGENT", APPTYPECONSTANTS.CV_APPTYPE_DPM_AGENT),
+            new AppTypeMapping("CV_APPTYPE_NAS_FS", APPTYPECONSTANTS.CV_APPTYPE_NAS_FS),
         };
 
         public static AppTypeMapping[] SPARCHIVEDDOCSAPPTYPES = new AppTypeMapping[] {  
-            new AppTypeMapping("CV_APPTYPE_SPP_DATA_MIGRATOR", 89),
+            new AppTypeMapping("CV_APPTYPE_SPP_DATA_MIGRATOR", APPTYPECONSTANTS.CV_APPTYPE_SPP_DATA_MIGRATOR),
         };
 
         public static AppTypeMapping[] SPBACKEDUPDOCSAPPTYPES = new AppTypeMapping[] {  
-            new AppTypeMapping("CV_APPTYPE_MS_SHAREPOINTV2_DOC", 78), 
-            new AppTypeMapping("UNUSED_CV_APPTYPE_46", 46)
+            new AppTypeMapping("CV_APPTYPE_MS_SHAREPOINTV2_DOC", APPTYPECONSTANTS.CV_APPTYPE_MS_SHAREPOINTV2_DOC), 
+            new AppTypeMapping("UNUSED_CV_APPTYPE_46", APPTYPECONSTANTS.UNUSED_CV_APPTYPE_46)
         };
 
         //These are the ApplicationTypes present in CI Index
         public static AppTypeMapping[] ONLINECIDATA = new AppTypeMapping[] {
-            new AppTypeMapping("CV_ONLINE_DATA", 93)            
+            new AppTypeMapping("CV_ONLINE_DATA", APPTYPECONSTANTS.CV_ONLINE_DATA)            
         };
 
         public static AppTypeMapping[] ONLINE_EXCHANGE_CI = new AppTypeMapping[] {
-            new AppTypeMapping("CV_APPTYPE_OCI_EXCH_MB_IDA", 105)
+            new AppTypeMapping("CV_APPTYPE_OCI_EXCH_MB_IDA", APPTYPECONSTANTS.CV_APPTYPE_OCI_EXCH_MB_IDA)
         };
 
         public static AppTypeMapping[] WBA = new AppTypeMapping[] {
-            new AppTypeMapping("CV_APPTYPE_WBA_IDA", 107)
+            new AppTypeMapping("CV_APPTYPE_WBA_IDA", APPTYPECONSTANTS.CV_APPTYPE_WBA_IDA)
         };
 
         public static AppTypeMapping[] DOCUMENTUM = new AppTypeMapping[] {
-            new AppTypeMapping("CV_APPTYPE_DOCUMENTUM_IDA", 128)
+            new AppTypeMapping("CV_APPTYPE_DOCUMENTUM_IDA", APPTYPECONSTANTS.CV_APPTYPE_DOCUMENTUM_IDA)
         };
         
     }
