@@ -52,12 +52,10 @@ namespace DalteTo
 		static SecurityConstants()
 		{
 			StringBuilder stringBuilder = new StringBuilder(";");
-			SecurityConstants.SIDMap[] wELLKNOWNSIDLIST = SecurityConstants.WELLKNOWNSIDLIST1;
-			for (int i = 0; i < wELLKNOWNSIDLIST.Length; i++)
+			foreach (SecurityConstants.SIDMap sidMap in SecurityConstants.WELLKNOWNSIDLIST1)
 			{
-				SecurityConstants.SIDMap sIDMap = wELLKNOWNSIDLIST[i];
 				stringBuilder.Append(";");
-				stringBuilder.Append(sIDMap._wellKnownObjectSID.Replace('-', 'X'));
+				stringBuilder.Append(sidMap._wellKnownObjectSID.Replace('-', 'X'));
 			}
 			SecurityConstants.WELLKNOWNSIDSTRING = stringBuilder.ToString();
 		}
