@@ -30,11 +30,11 @@ namespace DalteTo
             }
             try
             {
-                Decoder utft8Decoder = UTF8Encoding.UTF8.GetDecoder();
+                Decoder utf8Decoder = UTF8Encoding.UTF8.GetDecoder();
                 byte[] codeBase64 = Convert.FromBase64String(dataTobeDecoded);
-                int charCount = utft8Decoder.GetCharCount(codeBase64, 0, codeBase64.Length);
+                int charCount = utf8Decoder.GetCharCount(codeBase64, 0, codeBase64.Length);
                 Char[] decodedChar = new Char[charCount];
-                utft8Decoder.GetChars(codeBase64, 0, codeBase64.Length, decodedChar, 0);
+                utf8Decoder.GetChars(codeBase64, 0, codeBase64.Length, decodedChar, 0);
                 shortString = new String(decodedChar);
             }
             catch (Exception e)
@@ -143,11 +143,11 @@ namespace DalteTo
         {
             if (!string.IsNullOrEmpty(path))
             {
-                // Besides the platform's invalid path characters, the wildcard codes 42 ('*') and
-                // 63 ('?') also count as invalid. Null or empty paths return false.
+                // Besides the platform's invalid path characters, the wildcards '*' and '?' also
+                // count as invalid. Null or empty paths return false.
                 List<int> invalid = System.IO.Path.GetInvalidPathChars().Select(item => (int)item).ToList();
-                invalid.Add(42);
-                invalid.Add(63);
+                invalid.Add('*');
+                invalid.Add('?');
                 for (int i = 0; i < path.Length; ++i)
                 {
                     int c = path[i];
