@@ -501,12 +501,12 @@ namespace DalteTo
             {
                 StringBuilder sb = new StringBuilder();
                 string[] passwords = base64EncodedString.Split('.');
-                foreach (string passpwordString in passwords)
+                foreach (string passwordString in passwords)
                 {
-                    if (!string.IsNullOrWhiteSpace(passpwordString))
+                    if (!string.IsNullOrWhiteSpace(passwordString))
                     {
-                        string decryptedPassword = CVWebConf.decodeBase64AndCVEncrypt(passpwordString, onErrorReturnInput);
-                        sb.Append(decryptedPassword).Append('.');
+                        string encryptedPassword = CVWebConf.decodeBase64AndCVEncrypt(passwordString, onErrorReturnInput);
+                        sb.Append(encryptedPassword).Append('.');
                     }
                 }
                 retVal = sb.ToString();
@@ -532,12 +532,12 @@ namespace DalteTo
                 if (passwords != null && passwords.Length > 0)
                 {
                     StringBuilder sb = new StringBuilder();
-                    foreach (string passpwordString in passwords)
+                    foreach (string passwordString in passwords)
                     {
-                        if (!string.IsNullOrWhiteSpace(passpwordString))
+                        if (!string.IsNullOrWhiteSpace(passwordString))
                         {
-                            string decryptedPassword = CVWebConf.decodeCVPwdAndEncodeBase64(passpwordString, onErrorReturnInput);
-                            sb.Append(decryptedPassword).Append('.');
+                            string encodedPassword = CVWebConf.decodeCVPwdAndEncodeBase64(passwordString, onErrorReturnInput);
+                            sb.Append(encodedPassword).Append('.');
                         }
                     }
                     retVal = sb.ToString();
@@ -904,7 +904,7 @@ namespace DalteTo
                 // If sPhysicalNodeName is missing, clientName is null and the section becomes
                 // "Machines\". The URL then carries an empty host rather than throwing.
                 hostName = readRegistry(instanceName, string.Format(@"Machines\{0}", clientName), "sHOSTNAME");
-                portNumber = (int)GetWebServicePortNumber(instanceName);
+                portNumber = GetWebServicePortNumber(instanceName);
                 finalURL = string.Format(@"http://{0}:{1}/SearchSvc/CVWebService.svc", hostName, portNumber);
             }
             catch (Exception ex)
